@@ -7,6 +7,49 @@ using NativeUI;
 
 namespace PacificStanderdHeist {
     public partial class PacificStanderdHeist : Script {
+        // Saved outfits, one "slot_drawable_texture" entry per slot from 0 to 11.
+        private string[] CutscenePed3Comp = new string[12];
+        private string[] CutscenePed4Comp = new string[12];
+
+        // The crew and the point where it is placed.
+        private Ped Michael;
+        private Ped Franklin;
+        private Ped Trevor;
+        private Vector3 location;
+
+        // Enemies of the setups and the finale.
+        private Ped Cop1, Cop2, Cop3, Cop4, Cop5, Cop6, Cop7, Cop8, Cop9, Cop10;
+        private Ped Gang1, Gang2, Gang3, Gang4, Gang5, Gang6, Gang7, Gang8, Gang9, Gang10;
+        private Ped Gang11, Gang12, Gang13, Gang14, Gang15, Gang16, Gang17, Gang18, Gang19, Gang20;
+        private Ped Enemy1, Enemy2;
+        private Ped Guard1, Guard2, Guard3;
+
+        // Mission entities and state.
+        private Ped Avi;
+        private Vehicle ConvoyTruck;
+        private Prop _thermiteProp;
+        private Prop Trolly;
+        private Blip missionBlip;
+        private missionState missionProgress;
+
+#if DEBUG
+        private bool DEBUG = true;
+#else
+        private bool DEBUG = false;
+#endif
+
+        // Hacking minigame.
+        private bool PlayBoth;
+        private bool TRYDL;
+        private bool IpTry;
+        private bool DrawHackScaleform;
+        private int IpTryFailedTimer;
+        private int Hacking_Lives;
+        private int hackingScalwform;
+        private int IPSound = -1;
+        private int MoveSound = -1;
+        private int Hacking_Index = -1;
+
         /// <summary>
         /// Stores the clothing of the ped on the non-cutscene side so that GetPedOutfitCutscene_MP3
         /// can restore it after the cutscene. It does nothing unless MP is exactly "MP_3". A null
