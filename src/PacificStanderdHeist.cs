@@ -15,7 +15,7 @@ namespace PacificStanderdHeist {
         private Ped Michael;
         private Ped Franklin;
         private Ped Trevor;
-        private Vector3 location;
+        private Vector3 location = new Vector3(235.0f, 216.0f, 106.3f);
 
         // Enemies of the setups and the finale.
         private Ped Cop1, Cop2, Cop3, Cop4, Cop5, Cop6, Cop7, Cop8, Cop9, Cop10;
@@ -49,6 +49,17 @@ namespace PacificStanderdHeist {
         private int IPSound = -1;
         private int MoveSound = -1;
         private int Hacking_Index = -1;
+
+        /// <summary>
+        /// The script hook creates the script with this constructor and then raises its events.
+        /// </summary>
+        public PacificStanderdHeist()
+        {
+            KeyDown += onKeyDown;
+            Aborted += OnShutdown;
+            // OnShutdown removes this blip, so it is made here at the crew's meeting point.
+            missionBlip = World.CreateBlip(location);
+        }
 
         /// <summary>
         /// Stores the clothing of the ped on the non-cutscene side so that GetPedOutfitCutscene_MP3
