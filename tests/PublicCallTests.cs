@@ -170,7 +170,7 @@ namespace PacificStanderdHeist.Tests
             Assert.Equal(0, timer.Counter);
         }
 
-        private static Ped Biker(Heist script, string field, int health)
+        private static Ped Enemy(Heist script, string field, int health)
         {
             Ped ped = World.CreatePed(PedHash.FreemodeMale01, Vector3.Zero);
             ped.AddBlip();
@@ -183,8 +183,8 @@ namespace PacificStanderdHeist.Tests
         public void DeadIslandCopsLoseTheirBlipAndAreReleased()
         {
             Heist script = Start();
-            Ped dead = Biker(script, "Cop1", 0);
-            Ped alive = Biker(script, "Cop10", 150);
+            Ped dead = Enemy(script, "Cop1", 0);
+            Ped alive = Enemy(script, "Cop10", 150);
 
             script.CheckIslandPeds();
 
@@ -198,12 +198,12 @@ namespace PacificStanderdHeist.Tests
         public void BikeDeliveryGoesOnOnlyWhenAllTenBikersAreDead()
         {
             Heist script = Start();
-            for (int i = 11; i <= 19; i++) Biker(script, "Gang" + i, 0);
+            for (int i = 11; i <= 19; i++) Enemy(script, "Gang" + i, 0);
 
             script.CheckBikerPeds();
             Assert.Equal("NotStarted", Get(script, "missionProgress").ToString());
 
-            Ped last = Biker(script, "Gang20", 100);
+            Ped last = Enemy(script, "Gang20", 100);
             script.CheckBikerPeds();
             Assert.Equal("NotStarted", Get(script, "missionProgress").ToString());
             Assert.Empty(GameState.Events);

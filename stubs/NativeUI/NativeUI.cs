@@ -20,26 +20,22 @@ namespace NativeUI
 
     public class Sprite
     {
+        private readonly string texture;
+        private readonly Point position;
+        private readonly Size size;
+        private readonly Color color;
+
         public Sprite(string textureDict, string textureName, Point position, Size size, float heading, Color color)
         {
-            TextureDict = textureDict;
-            TextureName = textureName;
-            Position = position;
-            Size = size;
-            Heading = heading;
-            Color = color;
+            texture = textureDict + "/" + textureName;
+            this.position = position;
+            this.size = size;
+            this.color = color;
         }
-
-        public string TextureDict { get; set; }
-        public string TextureName { get; set; }
-        public Point Position { get; set; }
-        public Size Size { get; set; }
-        public float Heading { get; set; }
-        public Color Color { get; set; }
 
         public void Draw()
         {
-            GameState.Drawn.Add(new Drawn { Frame = GameState.Frame, Kind = "sprite", Name = TextureDict + "/" + TextureName, Position = Position, Size = Size, Color = Color });
+            GameState.Drawn.Add(new Drawn { Frame = GameState.Frame, Kind = "sprite", Name = texture, Position = position, Size = size, Color = color });
         }
     }
 
@@ -52,17 +48,17 @@ namespace NativeUI
             Right,
         }
 
+        private readonly Alignment alignment;
+
         public UIResText(string caption, Point position, float scale, Color color, GTA.Font font, Alignment justify)
             : base(caption, position, scale, color, font, justify == Alignment.Centered)
         {
-            TextAlignment = justify;
+            alignment = justify;
         }
-
-        public Alignment TextAlignment { get; set; }
 
         public override void Draw()
         {
-            GameState.Drawn.Add(new Drawn { Frame = GameState.Frame, Kind = "text", Name = Caption, Position = Position, Scale = Scale, Color = Color, Font = Font, Alignment = TextAlignment.ToString() });
+            GameState.Drawn.Add(new Drawn { Frame = GameState.Frame, Kind = "text", Name = Caption, Position = Position, Scale = Scale, Color = Color, Font = Font, Alignment = alignment.ToString() });
         }
     }
 }

@@ -35,7 +35,7 @@ namespace GTA
         /// </summary>
         public Blip CurrentBlip
         {
-            get { return blip ?? new Blip(Position, false); }
+            get { return blip ?? new Blip(false); }
         }
 
         public Blip AddBlip()
@@ -119,13 +119,11 @@ namespace GTA
 
     public sealed class Blip
     {
-        public Blip(Vector3 position, bool exists)
+        public Blip(bool exists)
         {
-            Position = position;
             if (exists) GameState.Blips.Add(this);
         }
 
-        public Vector3 Position { get; private set; }
         public BlipSprite Sprite { get; set; }
         public BlipColor Color { get; set; }
         public string Name { get; set; }
@@ -171,10 +169,7 @@ namespace GTA
     {
         public Camera(int handle)
         {
-            Handle = handle;
         }
-
-        public int Handle { get; private set; }
     }
 
     public sealed class Player

@@ -32,7 +32,7 @@ namespace GTA
 
         public static Blip CreateBlip(Vector3 position)
         {
-            return new Blip(position, true);
+            return new Blip(true);
         }
 
         /// <summary>
@@ -110,6 +110,13 @@ namespace GTA
 
     public class UIText
     {
+        protected readonly string Caption;
+        protected readonly Point Position;
+        protected readonly float Scale;
+        protected readonly Color Color;
+        protected readonly Font Font;
+        private readonly bool centered;
+
         public UIText(string caption, Point position, float scale, Color color, Font font, bool centered)
         {
             Caption = caption;
@@ -117,22 +124,15 @@ namespace GTA
             Scale = scale;
             Color = color;
             Font = font;
-            Centered = centered;
+            this.centered = centered;
         }
-
-        public string Caption { get; set; }
-        public Point Position { get; set; }
-        public float Scale { get; set; }
-        public Color Color { get; set; }
-        public Font Font { get; set; }
-        public bool Centered { get; set; }
 
         /// <summary>
         /// Puts the text on the record of the current frame.
         /// </summary>
         public virtual void Draw()
         {
-            GameState.Drawn.Add(new Drawn { Frame = GameState.Frame, Kind = "text", Name = Caption, Position = Position, Scale = Scale, Color = Color, Font = Font, Alignment = Centered ? "Centered" : "Left" });
+            GameState.Drawn.Add(new Drawn { Frame = GameState.Frame, Kind = "text", Name = Caption, Position = Position, Scale = Scale, Color = Color, Font = Font, Alignment = centered ? "Centered" : "Left" });
         }
     }
 
@@ -145,10 +145,7 @@ namespace GTA
 
         public Scaleform(int handle)
         {
-            Handle = handle;
         }
-
-        public int Handle { get; private set; }
 
         public bool Load(string scaleformID)
         {
