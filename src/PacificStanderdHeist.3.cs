@@ -149,7 +149,7 @@ namespace PacificStanderdHeist
                 // ends up in hand.
                 Michael.Weapons.Give(WeaponHash.SpecialCarbine, 10000, true, true);
                 Michael.Weapons.Give(WeaponHash.MicroSMG, 10000, true, true);
-                int iPlayer = Function.Call<int>(Hash.GET_PED_RELATIONSHIP_GROUP_HASH, Game.Player.Character);
+                int iPlayer = Function.Call<int>(Hash.GET_PED_GROUP_INDEX, Game.Player.Character);
                 Function.Call(Hash.SET_PED_AS_GROUP_MEMBER, Michael, iPlayer);
                 Function.Call(Hash.SET_PED_NEVER_LEAVES_GROUP, Michael, true);
             }
@@ -192,7 +192,7 @@ namespace PacificStanderdHeist
                 // As with Michael, the MicroSMG is given last and so ends up equipped.
                 Franklin.Weapons.Give(WeaponHash.SpecialCarbine, 10000, true, true);
                 Franklin.Weapons.Give(WeaponHash.MicroSMG, 10000, true, true);
-                int iPlayer2 = Function.Call<int>(Hash.GET_PED_RELATIONSHIP_GROUP_HASH, Game.Player.Character);
+                int iPlayer2 = Function.Call<int>(Hash.GET_PED_GROUP_INDEX, Game.Player.Character);
                 Function.Call(Hash.SET_PED_AS_GROUP_MEMBER, Franklin, iPlayer2);
                 Function.Call(Hash.SET_PED_NEVER_LEAVES_GROUP, Franklin, true);
             }
@@ -234,7 +234,7 @@ namespace PacificStanderdHeist
                 Trevor.IsInvincible = true;
                 Trevor.Weapons.Give(WeaponHash.SpecialCarbine, 10000, true, true);
                 Trevor.Weapons.Give(WeaponHash.MicroSMG, 10000, true, true);
-                int iPlayer3 = Function.Call<int>(Hash.GET_PED_RELATIONSHIP_GROUP_HASH, Game.Player.Character);
+                int iPlayer3 = Function.Call<int>(Hash.GET_PED_GROUP_INDEX, Game.Player.Character);
                 Function.Call(Hash.SET_PED_AS_GROUP_MEMBER, Trevor, iPlayer3);
                 Function.Call(Hash.SET_PED_NEVER_LEAVES_GROUP, Trevor, true);
             }

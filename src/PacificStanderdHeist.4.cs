@@ -512,18 +512,20 @@ namespace PacificStanderdHeist
         }
         private unsafe void UnloadLoadehacker()
         {
-            // A sound is released only when this check returns false, and its id is then set to
-            // -1. An id that is still playing keeps its value.
+            // A sound that is still playing is stopped first; each id, finished or not, is then
+            // released and set to -1.
             if (!Function.Call<bool>((Hash)0xFCBDCE714A7C88E5, IPSound))
             {
                 Function.Call((Hash)0xA3B0C41BA5CC0BB5, IPSound);
-                IPSound = -1;
             }
+            Function.Call((Hash)0x353FC880830B88FA, IPSound);
+            IPSound = -1;
             if (!Function.Call<bool>((Hash)0xFCBDCE714A7C88E5, MoveSound))
             {
                 Function.Call((Hash)0xA3B0C41BA5CC0BB5, MoveSound);
-                MoveSound = -1;
             }
+            Function.Call((Hash)0x353FC880830B88FA, MoveSound);
+            MoveSound = -1;
             // The native takes a pointer, and a field's address can't be passed directly, so the
             // handle is copied to a local. The field is then zeroed, so the old handle is not
             // reused.

@@ -4,6 +4,7 @@ using System.Threading;
 using System.Windows.Forms;
 using GTA;
 using GTA.Math;
+using GTA.Native;
 using Xunit;
 using Heist = PacificStanderdHeist.PacificStanderdHeist;
 
@@ -124,6 +125,19 @@ namespace PacificStanderdHeist.Tests
             Assert.Null(World.RenderingCamera);
             Assert.False(GameState.AudioFlags["WantedMusicDisabled"]);
             Assert.Equal("music: GTA_ONLINE_STOP_SCORE", GameState.Events.Last());
+        }
+
+        [Fact]
+        public void CrewPedsJoinThePlayersGroup()
+        {
+            Heist script = Start();
+            foreach (string crew in new[] { "Michael", "Franklin", "Trevor" })
+            {
+                // Called as the stage flow, which is not in the first commit, would call it.
+                typeof(Heist).GetMethod(crew + "_Ped", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(script, null);
+
+                Assert.Equal(Function.Call<int>(Hash.GET_PED_GROUP_INDEX, Game.Player.Character), Function.Call<int>(Hash.GET_PED_GROUP_INDEX, (Ped)Get(script, crew)));
+            }
         }
     }
 }

@@ -64,6 +64,8 @@ namespace GTA
     {
         // Clothing by slot: drawable, texture and palette.
         internal readonly Dictionary<int, int[]> Components = new Dictionary<int, int[]>();
+        // The ped group index it belongs to; -1 is none.
+        internal int Group = -1;
 
         public Ped(Model model, Vector3 position) : base(model, position)
         {

@@ -89,7 +89,7 @@ namespace GTA
             AnimDictsRequested.Clear();
             RenderingCamera = null;
             ScreenResolution = new Size(1920, 1080);
-            Player = new Player(new Ped(PedHash.FreemodeMale01, Vector3.Zero));
+            Player = new Player(new Ped(PedHash.FreemodeMale01, Vector3.Zero) { Group = 1 });
         }
 
         static GameState()

@@ -13,9 +13,9 @@ namespace GTA.Native
         GET_PED_DRAWABLE_VARIATION = 0x67F3780DD425D4FC,
         GET_PED_TEXTURE_VARIATION = 0x04A355E041E004E6,
         SET_PED_PROP_INDEX = 0x93376B65A266EB5F,
-        GET_PED_RELATIONSHIP_GROUP_HASH = 0x7DBDD04862D95F04,
         SET_PED_AS_GROUP_MEMBER = 0x9F3480FE65DB31B5,
         SET_PED_NEVER_LEAVES_GROUP = 0x3DBFC55D5C9BB447,
+        GET_PED_GROUP_INDEX = 0xF162E133B4E7A675,
         REQUEST_ANIM_DICT = 0xD3BD40951412FEF6,
         HAS_ANIM_DICT_LOADED = 0xD031A9162D01088C,
         GET_VEHICLE_NODE_PROPERTIES = 0x0568566ACBB5DEDC,
@@ -105,6 +105,12 @@ namespace GTA.Native
                     return ((Ped)a[0]).Components.TryGetValue(Convert.ToInt32(a[1]), out clothes) ? clothes[0] : 0;
                 case (ulong)Hash.GET_PED_TEXTURE_VARIATION:
                     return ((Ped)a[0]).Components.TryGetValue(Convert.ToInt32(a[1]), out clothes) ? clothes[1] : 0;
+                case (ulong)Hash.GET_PED_GROUP_INDEX:
+                    return ((Ped)a[0]).Group;
+                case (ulong)Hash.SET_PED_AS_GROUP_MEMBER:
+                    // The only group there is is the player's; any other index names no group.
+                    if (Convert.ToInt32(a[1]) == GameState.Player.Character.Group) ((Ped)a[0]).Group = Convert.ToInt32(a[1]);
+                    return null;
                 case (ulong)Hash.REQUEST_ANIM_DICT:
                     if (!GameState.AnimDictsRequested.ContainsKey((string)a[0])) GameState.AnimDictsRequested[(string)a[0]] = GameState.Frame;
                     return null;
