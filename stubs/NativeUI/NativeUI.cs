@@ -48,17 +48,10 @@ namespace NativeUI
             Right,
         }
 
-        private readonly Alignment alignment;
-
         public UIResText(string caption, Point position, float scale, Color color, GTA.Font font, Alignment justify)
             : base(caption, position, scale, color, font, justify == Alignment.Centered)
         {
-            alignment = justify;
-        }
-
-        public override void Draw()
-        {
-            GameState.Drawn.Add(new Drawn { Frame = GameState.Frame, Kind = "text", Name = Caption, Position = Position, Scale = Scale, Color = Color, Font = Font, Alignment = alignment.ToString() });
+            AlignmentName = justify.ToString();
         }
     }
 }

@@ -110,29 +110,30 @@ namespace GTA
 
     public class UIText
     {
-        protected readonly string Caption;
-        protected readonly Point Position;
-        protected readonly float Scale;
-        protected readonly Color Color;
-        protected readonly Font Font;
-        private readonly bool centered;
+        private readonly string caption;
+        private readonly Point position;
+        private readonly float scale;
+        private readonly Color color;
+        private readonly Font font;
+        // "Left" or "Centered"; NativeUI's UIResText sets its own alignment's name.
+        protected string AlignmentName;
 
         public UIText(string caption, Point position, float scale, Color color, Font font, bool centered)
         {
-            Caption = caption;
-            Position = position;
-            Scale = scale;
-            Color = color;
-            Font = font;
-            this.centered = centered;
+            this.caption = caption;
+            this.position = position;
+            this.scale = scale;
+            this.color = color;
+            this.font = font;
+            AlignmentName = centered ? "Centered" : "Left";
         }
 
         /// <summary>
         /// Puts the text on the record of the current frame.
         /// </summary>
-        public virtual void Draw()
+        public void Draw()
         {
-            GameState.Drawn.Add(new Drawn { Frame = GameState.Frame, Kind = "text", Name = Caption, Position = Position, Scale = Scale, Color = Color, Font = Font, Alignment = centered ? "Centered" : "Left" });
+            GameState.Drawn.Add(new Drawn { Frame = GameState.Frame, Kind = "text", Name = caption, Position = position, Scale = scale, Color = color, Font = font, Alignment = AlignmentName });
         }
     }
 
