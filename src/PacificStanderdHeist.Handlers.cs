@@ -408,7 +408,7 @@ namespace PacificStanderdHeist
         /// playBoth is stored for later use by the minigame. This method blocks the script until
         /// every asset below is loaded.
         /// </summary>
-        private void Loadehacker(bool playBoth)
+        private void LoadHacker(bool playBoth)
         {
             PlayBoth = playBoth;
             // The failed-try timer starts from the current game time. The try flags start cleared,
@@ -426,7 +426,7 @@ namespace PacificStanderdHeist
             "HACK",
             3
         });
-            hackingScalwform = Function.Call<int>((Hash)0xBD06C611BB9048C2, new InputArgument[]
+            hackingScaleform = Function.Call<int>((Hash)0xBD06C611BB9048C2, new InputArgument[]
             {
         "Hacking_PC"
             });
@@ -435,14 +435,14 @@ namespace PacificStanderdHeist
             // timeout, so if loading never finishes, the script stays here.
             while (!Function.Call<bool>((Hash)0x85F01B8D5B90570E, new InputArgument[]
             {
-                hackingScalwform
+                hackingScaleform
             }))
             {
                 Script.Wait(10);
             }
 
             // The scaleform is only set up once it is loaded, so these calls come after the wait.
-            Function.Call((Hash)0xF6E48914C7A8694E, hackingScalwform, "SET_CURSOR_VISIBILITY");
+            Function.Call((Hash)0xF6E48914C7A8694E, hackingScaleform, "SET_CURSOR_VISIBILITY");
             Function.Call((Hash)0xC58424BA936EB458, false);
             Function.Call((Hash)0xC6796A8FFA375E53);
 
@@ -506,11 +506,11 @@ namespace PacificStanderdHeist
                 Script.Wait(10);
             }
             // This is set last, so a Hacking_Index of 0 means every asset above has finished
-            // loading. UnloadLoadehacker sets it back to -1.
+            // loading. UnloadHacker sets it back to -1.
             Hacking_Index = 0;
 
         }
-        private unsafe void UnloadLoadehacker()
+        private unsafe void UnloadHacker()
         {
             // A sound that is still playing is stopped first; each id, finished or not, is then
             // released and set to -1.
@@ -529,9 +529,9 @@ namespace PacificStanderdHeist
             // The native takes a pointer, and a field's address can't be passed directly, so the
             // handle is copied to a local. The field is then zeroed, so the old handle is not
             // reused.
-            int scaleform = hackingScalwform;
+            int scaleform = hackingScaleform;
             Function.Call((Hash)0x1D132D614DD86811, &scaleform);
-            hackingScalwform = 0;
+            hackingScaleform = 0;
             Hacking_Index = -1;
             // Control is given back before the one-second pause. Script.Wait blocks this script
             // for 1000 ms before the character task is reset.

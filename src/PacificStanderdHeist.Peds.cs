@@ -160,7 +160,7 @@ namespace PacificStanderdHeist
         /// </summary>
         private void Franklin_Ped()
         {
-            //  Create Franlin Ped if null
+            //  Create Franklin Ped if null
             if (Franklin == null)
             {
                 Franklin = GTA.World.CreatePed(PedHash.FreemodeMale01, location);
@@ -275,7 +275,7 @@ namespace PacificStanderdHeist
         /// </summary>
         private void Franklin_Ped_Cutscene()
         {
-            //  Create Franlin Ped if null
+            //  Create Franklin Ped if null
             if (Franklin == null)
             {
                 Franklin = GTA.World.CreatePed(PedHash.FreemodeMale01, location);

@@ -45,7 +45,7 @@ namespace PacificStanderdHeist {
         private bool DrawHackScaleform;
         private int IpTryFailedTimer;
         private int Hacking_Lives;
-        private int hackingScalwform;
+        private int hackingScaleform;
         private int IPSound = -1;
         private int MoveSound = -1;
         private int Hacking_Index = -1;
