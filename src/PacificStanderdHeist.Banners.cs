@@ -27,15 +27,15 @@ namespace PacificStanderdHeist
         {
             SizeF resolution = UIMenu.GetScreenResolutionMantainRatio();
             // The horizontal centre for the title, e.g. a width of 1920 gives 960.
-            int w = Convert.ToInt32(resolution.Width / 2f);
+            int center = Convert.ToInt32(resolution.Width / 2f);
             // A full-width 350-pixel strip starting 10 pixels down, at alpha 200 so the scene
             // shows through.
-            Sprite bg = new Sprite("mpentry", "mp_modenotselected_gradient", new Point(0, 10), new Size(Convert.ToInt32(resolution.Width), 350), 0f, Color.FromArgb(200, 255, 255, 255));
-            bg.Draw();
-            UIResText score = new UIResText("Setup Vans", new Point(w, 100), 2.5f, Color.FromArgb(255, 199, 168, 87), GTA.Font.Pricedown, UIResText.Alignment.Centered);
-            score.Draw();
-            Scaleform myScaleform = new Scaleform(0);
-            myScaleform.Render2D();
+            Sprite background = new Sprite("mpentry", "mp_modenotselected_gradient", new Point(0, 10), new Size(Convert.ToInt32(resolution.Width), 350), 0f, Color.FromArgb(200, 255, 255, 255));
+            background.Draw();
+            UIResText title = new UIResText("Setup Vans", new Point(center, 100), 2.5f, Color.FromArgb(255, 199, 168, 87), GTA.Font.Pricedown, UIResText.Alignment.Centered);
+            title.Draw();
+            Scaleform scaleform = new Scaleform(0);
+            scaleform.Render2D();
         }
         public void Run_missionPass_2()
         {
@@ -53,14 +53,14 @@ namespace PacificStanderdHeist
         public void MissionPassed_2()
         {
             SizeF resolution = UIMenu.GetScreenResolutionMantainRatio();
-            int w = Convert.ToInt32(resolution.Width / 2f);
-            Sprite bg = new Sprite("mpentry", "mp_modenotselected_gradient", new Point(0, 10), new Size(Convert.ToInt32(resolution.Width), 350), 0f, Color.FromArgb(200, 255, 255, 255));
-            bg.Draw();
-            UIResText score = new UIResText("Finale Passed", new Point(w, 100), 2.5f, Color.FromArgb(255, 199, 168, 87), GTA.Font.Pricedown, UIResText.Alignment.Centered);
-            score.Draw();
-            Scaleform myScaleform5 = new Scaleform(0);
-            myScaleform5.Load("instructional_buttons");
-            myScaleform5.Render2D();
+            int center = Convert.ToInt32(resolution.Width / 2f);
+            Sprite background = new Sprite("mpentry", "mp_modenotselected_gradient", new Point(0, 10), new Size(Convert.ToInt32(resolution.Width), 350), 0f, Color.FromArgb(200, 255, 255, 255));
+            background.Draw();
+            UIResText title = new UIResText("Finale Passed", new Point(center, 100), 2.5f, Color.FromArgb(255, 199, 168, 87), GTA.Font.Pricedown, UIResText.Alignment.Centered);
+            title.Draw();
+            Scaleform scaleform = new Scaleform(0);
+            scaleform.Load("instructional_buttons");
+            scaleform.Render2D();
         }
     }
 }

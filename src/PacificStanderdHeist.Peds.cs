@@ -149,8 +149,8 @@ namespace PacificStanderdHeist
                 // ends up in hand.
                 Michael.Weapons.Give(WeaponHash.SpecialCarbine, 10000, true, true);
                 Michael.Weapons.Give(WeaponHash.MicroSMG, 10000, true, true);
-                int iPlayer = Function.Call<int>(Hash.GET_PED_GROUP_INDEX, Game.Player.Character);
-                Function.Call(Hash.SET_PED_AS_GROUP_MEMBER, Michael, iPlayer);
+                int playerGroup = Function.Call<int>(Hash.GET_PED_GROUP_INDEX, Game.Player.Character);
+                Function.Call(Hash.SET_PED_AS_GROUP_MEMBER, Michael, playerGroup);
                 Function.Call(Hash.SET_PED_NEVER_LEAVES_GROUP, Michael, true);
             }
         }
@@ -192,8 +192,8 @@ namespace PacificStanderdHeist
                 // As with Michael, the MicroSMG is given last and so ends up equipped.
                 Franklin.Weapons.Give(WeaponHash.SpecialCarbine, 10000, true, true);
                 Franklin.Weapons.Give(WeaponHash.MicroSMG, 10000, true, true);
-                int iPlayer2 = Function.Call<int>(Hash.GET_PED_GROUP_INDEX, Game.Player.Character);
-                Function.Call(Hash.SET_PED_AS_GROUP_MEMBER, Franklin, iPlayer2);
+                int playerGroup = Function.Call<int>(Hash.GET_PED_GROUP_INDEX, Game.Player.Character);
+                Function.Call(Hash.SET_PED_AS_GROUP_MEMBER, Franklin, playerGroup);
                 Function.Call(Hash.SET_PED_NEVER_LEAVES_GROUP, Franklin, true);
             }
         }
@@ -234,8 +234,8 @@ namespace PacificStanderdHeist
                 Trevor.IsInvincible = true;
                 Trevor.Weapons.Give(WeaponHash.SpecialCarbine, 10000, true, true);
                 Trevor.Weapons.Give(WeaponHash.MicroSMG, 10000, true, true);
-                int iPlayer3 = Function.Call<int>(Hash.GET_PED_GROUP_INDEX, Game.Player.Character);
-                Function.Call(Hash.SET_PED_AS_GROUP_MEMBER, Trevor, iPlayer3);
+                int playerGroup = Function.Call<int>(Hash.GET_PED_GROUP_INDEX, Game.Player.Character);
+                Function.Call(Hash.SET_PED_AS_GROUP_MEMBER, Trevor, playerGroup);
                 Function.Call(Hash.SET_PED_NEVER_LEAVES_GROUP, Trevor, true);
             }
         }
@@ -329,19 +329,19 @@ namespace PacificStanderdHeist
         /// </summary>
         public Model RequestModel(int Name)
         {
-            var v1 = new Model(Name);
+            var model = new Model(Name);
             // Request blocks for up to 10000 ms and its result is ignored. The loop below then
             // waits in 50 ms steps with no further limit, and Script.Wait must run on this
             // script's thread.
-            v1.Request(10000);
-            if (v1.IsInCdImage && v1.IsValid)
+            model.Request(10000);
+            if (model.IsInCdImage && model.IsValid)
             {
-                while (!v1.IsLoaded) Script.Wait(50); return v1;
+                while (!model.IsLoaded) Script.Wait(50); return model;
             }
             else
             {
                 // A model that is invalid or not in the game files is released and still returned.
-                v1.MarkAsNoLongerNeeded(); return v1;
+                model.MarkAsNoLongerNeeded(); return model;
             }
         }
         /// <summary>
@@ -350,15 +350,15 @@ namespace PacificStanderdHeist
         /// </summary>
         public Model RequestModel(PedHash Name)
         {
-            var v1 = new Model(Name);
-            v1.Request(250);
-            if (v1.IsInCdImage && v1.IsValid)
+            var model = new Model(Name);
+            model.Request(250);
+            if (model.IsInCdImage && model.IsValid)
             {
-                while (!v1.IsLoaded) Script.Wait(50); return v1;
+                while (!model.IsLoaded) Script.Wait(50); return model;
             }
             else
             {
-                v1.MarkAsNoLongerNeeded(); return v1;
+                model.MarkAsNoLongerNeeded(); return model;
             }
         }
         /// <summary>
@@ -366,15 +366,15 @@ namespace PacificStanderdHeist
         /// </summary>
         public Model RequestModel(VehicleHash Name)
         {
-            var v1 = new Model(Name);
-            v1.Request(10000);
-            if (v1.IsInCdImage && v1.IsValid)
+            var model = new Model(Name);
+            model.Request(10000);
+            if (model.IsInCdImage && model.IsValid)
             {
-                while (!v1.IsLoaded) Script.Wait(50); return v1;
+                while (!model.IsLoaded) Script.Wait(50); return model;
             }
             else
             {
-                v1.MarkAsNoLongerNeeded(); return v1;
+                model.MarkAsNoLongerNeeded(); return model;
             }
         }
 
@@ -384,16 +384,16 @@ namespace PacificStanderdHeist
         /// </summary>
         public Model RequestModel(string Name)
         {
-            var v1 = new Model(Name);
-            v1.Request(250);
-            if (v1.IsInCdImage && v1.IsValid)
+            var model = new Model(Name);
+            model.Request(250);
+            if (model.IsInCdImage && model.IsValid)
             {
-                while (!v1.IsLoaded) Script.Wait(50);
-                return v1;
+                while (!model.IsLoaded) Script.Wait(50);
+                return model;
             }
             else
             {
-                v1.MarkAsNoLongerNeeded(); return v1;
+                model.MarkAsNoLongerNeeded(); return model;
             }
         }
 
