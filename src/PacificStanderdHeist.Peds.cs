@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using GTA;
 using GTA.Native;
-using System.Linq;
 using System.Windows.Forms;
 using GTA.Math;
 
@@ -58,52 +57,50 @@ namespace PacificStanderdHeist
         /// </summary>
         public static float GetRoadSpeed(Vector3 pos)
         {
-            OutputArgument outCoords = new OutputArgument();
+            OutputArgument density = new OutputArgument();
             OutputArgument flags = new OutputArgument();
 
-            if (Function.Call<bool>(Hash.GET_VEHICLE_NODE_PROPERTIES, pos.X, pos.Y, pos.Z, outCoords, flags))
+            if (Function.Call<bool>(Hash.GET_VEHICLE_NODE_PROPERTIES, pos.X, pos.Y, pos.Z, density, flags))
             {
-                int flag = outCoords.GetResult<int>();
-                int f2 = flags.GetResult<int>();
+                int nodeFlags = flags.GetResult<int>();
 
                 // This is the result when no listed flag is set; the lookup-failure result at the
                 // end is 5, not 8.
-                float returnDef = 8;
-                foreach (var variable in Enum.GetValues(typeof(PathnodeFlags)).Cast<PathnodeFlags>())
+                float roadSpeed = 8;
+                foreach (PathnodeFlags flag in Enum.GetValues(typeof(PathnodeFlags)))
                 {
-                    int i = (int)variable;
-                    // Every set bit that matches a case overwrites returnDef, so when several
+                    // Every set bit that matches a case overwrites roadSpeed, so when several
                     // flags are set the last one in the enum's declared order wins. A set flag
                     // with no case of its own resets the value to 8.
-                    if ((i & f2) == 0) continue; // bitwise comparison
-                    switch ((PathnodeFlags)i)
+                    if (((int)flag & nodeFlags) == 0) continue; // bitwise comparison
+                    switch (flag)
                     {
-                        case PathnodeFlags.Two: returnDef = 16; break;
-                        case PathnodeFlags.Freeway: returnDef = 35; break;
-                        case PathnodeFlags.Slow: returnDef = 9; break;
-                        case PathnodeFlags.Eight: returnDef = 16; break;
-                        case PathnodeFlags.SlowTraffic: returnDef = 14; break;
-                        case PathnodeFlags.FourWayIntersection: returnDef = 11; break;
-                        case PathnodeFlags.Intersection: returnDef = 11; break;
-                        default: returnDef = 8; break;
+                        case PathnodeFlags.Two: roadSpeed = 16; break;
+                        case PathnodeFlags.Freeway: roadSpeed = 35; break;
+                        case PathnodeFlags.Slow: roadSpeed = 9; break;
+                        case PathnodeFlags.Eight: roadSpeed = 16; break;
+                        case PathnodeFlags.SlowTraffic: roadSpeed = 14; break;
+                        case PathnodeFlags.FourWayIntersection: roadSpeed = 11; break;
+                        case PathnodeFlags.Intersection: roadSpeed = 11; break;
+                        default: roadSpeed = 8; break;
                     }
                 }
 
 
                 // The switched-off test uses the node ID from this separate lookup around the same
                 // position.
-                int nroad = Function.Call<int>(Hash.GET_NTH_CLOSEST_VEHICLE_NODE_ID, pos.X, pos.Y, pos.Z, 1, 1, 200f, 200f);
-                if (Function.Call<bool>(Hash.GET_VEHICLE_NODE_IS_SWITCHED_OFF, nroad))
+                int nodeId = Function.Call<int>(Hash.GET_NTH_CLOSEST_VEHICLE_NODE_ID, pos.X, pos.Y, pos.Z, 1, 1, 200f, 200f);
+                if (Function.Call<bool>(Hash.GET_VEHICLE_NODE_IS_SWITCHED_OFF, nodeId))
                 {
                     // Only speeds above 9 are scaled, to 70%. So 16 becomes 11.2, 35 becomes 24.5,
                     // 14 becomes 9.8 and 11 becomes 7.7, which ends below the untouched default of
                     // 8.
-                    if(returnDef > 9)
+                    if(roadSpeed > 9)
                     {
-                        returnDef *= 0.7f;
+                        roadSpeed *= 0.7f;
                     }
                 }
-                return returnDef;
+                return roadSpeed;
             }
             return 5;
         }
