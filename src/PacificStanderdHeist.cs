@@ -139,18 +139,18 @@ namespace PacificStanderdHeist {
 
             if (MP.Equals("MP_4"))
             {
-                CutscenePed4Comp[0] = "0_" + Function.Call<int>(GTA.Native.Hash.GET_PED_DRAWABLE_VARIATION, NonCutscene, (0)) + "_" + Function.Call<int>(GTA.Native.Hash.GET_PED_TEXTURE_VARIATION, NonCutscene, (0));
-                CutscenePed4Comp[1] = "1_" + Function.Call<int>(GTA.Native.Hash.GET_PED_DRAWABLE_VARIATION, NonCutscene, (1)) + "_" + Function.Call<int>(GTA.Native.Hash.GET_PED_TEXTURE_VARIATION, NonCutscene, (1));
-                CutscenePed4Comp[2] = "2_" + Function.Call<int>(GTA.Native.Hash.GET_PED_DRAWABLE_VARIATION, NonCutscene, (2)) + "_" + Function.Call<int>(GTA.Native.Hash.GET_PED_TEXTURE_VARIATION, NonCutscene, (2));
-                CutscenePed4Comp[3] = "3_" + Function.Call<int>(GTA.Native.Hash.GET_PED_DRAWABLE_VARIATION, NonCutscene, (3)) + "_" + Function.Call<int>(GTA.Native.Hash.GET_PED_TEXTURE_VARIATION, NonCutscene, (3));
-                CutscenePed4Comp[4] = "4_" + Function.Call<int>(GTA.Native.Hash.GET_PED_DRAWABLE_VARIATION, NonCutscene, (4)) + "_" + Function.Call<int>(GTA.Native.Hash.GET_PED_TEXTURE_VARIATION, NonCutscene, (4));
-                CutscenePed4Comp[5] = "5_" + Function.Call<int>(GTA.Native.Hash.GET_PED_DRAWABLE_VARIATION, NonCutscene, (5)) + "_" + Function.Call<int>(GTA.Native.Hash.GET_PED_TEXTURE_VARIATION, NonCutscene, (5));
-                CutscenePed4Comp[6] = "6_" + Function.Call<int>(GTA.Native.Hash.GET_PED_DRAWABLE_VARIATION, NonCutscene, (6)) + "_" + Function.Call<int>(GTA.Native.Hash.GET_PED_TEXTURE_VARIATION, NonCutscene, (6));
-                CutscenePed4Comp[7] = "7_" + Function.Call<int>(GTA.Native.Hash.GET_PED_DRAWABLE_VARIATION, NonCutscene, (7)) + "_" + Function.Call<int>(GTA.Native.Hash.GET_PED_TEXTURE_VARIATION, NonCutscene, (7));
-                CutscenePed4Comp[8] = "8_" + Function.Call<int>(GTA.Native.Hash.GET_PED_DRAWABLE_VARIATION, NonCutscene, (8)) + "_" + Function.Call<int>(GTA.Native.Hash.GET_PED_TEXTURE_VARIATION, NonCutscene, (8));
-                CutscenePed4Comp[9] = "9_" + Function.Call<int>(GTA.Native.Hash.GET_PED_DRAWABLE_VARIATION, NonCutscene, (9)) + "_" + Function.Call<int>(GTA.Native.Hash.GET_PED_TEXTURE_VARIATION, NonCutscene, (9));
-                CutscenePed4Comp[10] = "10_" + Function.Call<int>(GTA.Native.Hash.GET_PED_DRAWABLE_VARIATION, NonCutscene, (10)) + "_" + Function.Call<int>(GTA.Native.Hash.GET_PED_TEXTURE_VARIATION, NonCutscene, (10));
-                CutscenePed4Comp[11] = "11_" + Function.Call<int>(GTA.Native.Hash.GET_PED_DRAWABLE_VARIATION, NonCutscene, (11)) + "_" + Function.Call<int>(GTA.Native.Hash.GET_PED_TEXTURE_VARIATION, NonCutscene, (11));
+                CutscenePed4Comp[0] = "0_" + Function.Call<int>(GTA.Native.Hash.GET_PED_DRAWABLE_VARIATION, NonCutscene, 0) + "_" + Function.Call<int>(GTA.Native.Hash.GET_PED_TEXTURE_VARIATION, NonCutscene, 0);
+                CutscenePed4Comp[1] = "1_" + Function.Call<int>(GTA.Native.Hash.GET_PED_DRAWABLE_VARIATION, NonCutscene, 1) + "_" + Function.Call<int>(GTA.Native.Hash.GET_PED_TEXTURE_VARIATION, NonCutscene, 1);
+                CutscenePed4Comp[2] = "2_" + Function.Call<int>(GTA.Native.Hash.GET_PED_DRAWABLE_VARIATION, NonCutscene, 2) + "_" + Function.Call<int>(GTA.Native.Hash.GET_PED_TEXTURE_VARIATION, NonCutscene, 2);
+                CutscenePed4Comp[3] = "3_" + Function.Call<int>(GTA.Native.Hash.GET_PED_DRAWABLE_VARIATION, NonCutscene, 3) + "_" + Function.Call<int>(GTA.Native.Hash.GET_PED_TEXTURE_VARIATION, NonCutscene, 3);
+                CutscenePed4Comp[4] = "4_" + Function.Call<int>(GTA.Native.Hash.GET_PED_DRAWABLE_VARIATION, NonCutscene, 4) + "_" + Function.Call<int>(GTA.Native.Hash.GET_PED_TEXTURE_VARIATION, NonCutscene, 4);
+                CutscenePed4Comp[5] = "5_" + Function.Call<int>(GTA.Native.Hash.GET_PED_DRAWABLE_VARIATION, NonCutscene, 5) + "_" + Function.Call<int>(GTA.Native.Hash.GET_PED_TEXTURE_VARIATION, NonCutscene, 5);
+                CutscenePed4Comp[6] = "6_" + Function.Call<int>(GTA.Native.Hash.GET_PED_DRAWABLE_VARIATION, NonCutscene, 6) + "_" + Function.Call<int>(GTA.Native.Hash.GET_PED_TEXTURE_VARIATION, NonCutscene, 6);
+                CutscenePed4Comp[7] = "7_" + Function.Call<int>(GTA.Native.Hash.GET_PED_DRAWABLE_VARIATION, NonCutscene, 7) + "_" + Function.Call<int>(GTA.Native.Hash.GET_PED_TEXTURE_VARIATION, NonCutscene, 7);
+                CutscenePed4Comp[8] = "8_" + Function.Call<int>(GTA.Native.Hash.GET_PED_DRAWABLE_VARIATION, NonCutscene, 8) + "_" + Function.Call<int>(GTA.Native.Hash.GET_PED_TEXTURE_VARIATION, NonCutscene, 8);
+                CutscenePed4Comp[9] = "9_" + Function.Call<int>(GTA.Native.Hash.GET_PED_DRAWABLE_VARIATION, NonCutscene, 9) + "_" + Function.Call<int>(GTA.Native.Hash.GET_PED_TEXTURE_VARIATION, NonCutscene, 9);
+                CutscenePed4Comp[10] = "10_" + Function.Call<int>(GTA.Native.Hash.GET_PED_DRAWABLE_VARIATION, NonCutscene, 10) + "_" + Function.Call<int>(GTA.Native.Hash.GET_PED_TEXTURE_VARIATION, NonCutscene, 10);
+                CutscenePed4Comp[11] = "11_" + Function.Call<int>(GTA.Native.Hash.GET_PED_DRAWABLE_VARIATION, NonCutscene, 11) + "_" + Function.Call<int>(GTA.Native.Hash.GET_PED_TEXTURE_VARIATION, NonCutscene, 11);
 
             }
         }
@@ -240,8 +240,8 @@ namespace PacificStanderdHeist {
             int center = Convert.ToInt32(res.Width / 2f);
             // The gradient strip spans the full returned width and is 350 units tall, starting 10
             // units from the top, at alpha 200. The title at y 100 sits inside it.
-            new Sprite("mpentry", "mp_modenotselected_gradient", new Point(0, 10), new Size(Convert.ToInt32(res.Width), (350)), 0f, Color.FromArgb(200, 255, 255, 255)).Draw();
-            ((UIText)new UIResText("Setup passed", new Point(center, 100), 2.5f, Color.FromArgb(255, 199, 168, 87), GTA.Font.Pricedown, UIResText.Alignment.Centered)).Draw();
+            new Sprite("mpentry", "mp_modenotselected_gradient", new Point(0, 10), new Size(Convert.ToInt32(res.Width), 350), 0f, Color.FromArgb(200, 255, 255, 255)).Draw();
+            new UIResText("Setup passed", new Point(center, 100), 2.5f, Color.FromArgb(255, 199, 168, 87), GTA.Font.Pricedown, UIResText.Alignment.Centered).Draw();
             Scaleform scaleform = new Scaleform(0);
             scaleform.Render2D();
         }
@@ -271,7 +271,7 @@ namespace PacificStanderdHeist {
             SizeF res = UIMenu.GetScreenResolutionMantainRatio();
             int center = Convert.ToInt32(res.Width / 2f);
             new Sprite("mpentry", "mp_modenotselected_gradient", new Point(0, 10), new Size(Convert.ToInt32(res.Width), 350), 0f, Color.FromArgb(200, 255, 255, 255)).Draw();
-            ((UIText)new UIResText("Pacific Standard", new Point(center, 100), 2.5f, Color.FromArgb(255, 199, 168, 87), GTA.Font.Pricedown, UIResText.Alignment.Centered)).Draw();
+            new UIResText("Pacific Standard", new Point(center, 100), 2.5f, Color.FromArgb(255, 199, 168, 87), GTA.Font.Pricedown, UIResText.Alignment.Centered).Draw();
             Scaleform scaleform = new Scaleform(0);
             scaleform.Render2D();
         }
@@ -301,7 +301,7 @@ namespace PacificStanderdHeist {
             SizeF res = UIMenu.GetScreenResolutionMantainRatio();
             int center = Convert.ToInt32(res.Width / 2f);
             new Sprite("mpentry", "mp_modenotselected_gradient", new Point(0, 10), new Size(Convert.ToInt32(res.Width), 350), 0f, Color.FromArgb(200, 255, 255, 255)).Draw();
-            ((UIText)new UIResText("Setup Bikes", new Point(center, 100), 2.5f, Color.FromArgb(255, 199, 168, 87), GTA.Font.Pricedown, UIResText.Alignment.Centered)).Draw();
+            new UIResText("Setup Bikes", new Point(center, 100), 2.5f, Color.FromArgb(255, 199, 168, 87), GTA.Font.Pricedown, UIResText.Alignment.Centered).Draw();
             Scaleform scaleform = new Scaleform(0);
             scaleform.Render2D();
         }
@@ -329,7 +329,7 @@ namespace PacificStanderdHeist {
             SizeF res = UIMenu.GetScreenResolutionMantainRatio();
             int center = Convert.ToInt32(res.Width / 2f);
             new Sprite("mpentry", "mp_modenotselected_gradient", new Point(0, 10), new Size(Convert.ToInt32(res.Width), 350), 0f, Color.FromArgb(200, 255, 255, 255)).Draw();
-            ((UIText)new UIResText("Setup Thermal Charges", new Point(center, 100), 2.5f, Color.FromArgb(255, 199, 168, 87), GTA.Font.Pricedown, UIResText.Alignment.Centered)).Draw();
+            new UIResText("Setup Thermal Charges", new Point(center, 100), 2.5f, Color.FromArgb(255, 199, 168, 87), GTA.Font.Pricedown, UIResText.Alignment.Centered).Draw();
             Scaleform scaleform = new Scaleform(0);
             scaleform.Render2D();
         }
@@ -357,7 +357,7 @@ namespace PacificStanderdHeist {
             SizeF res = UIMenu.GetScreenResolutionMantainRatio();
             int center = Convert.ToInt32(res.Width / 2f);
             new Sprite("mpentry", "mp_modenotselected_gradient", new Point(0, 10), new Size(Convert.ToInt32(res.Width), 350), 0f, Color.FromArgb(200, 255, 255, 255)).Draw();
-            ((UIText)new UIResText("Setup Van Drives", new Point(center, 100), 2.5f, Color.FromArgb(255, 199, 168, 87), GTA.Font.Pricedown, UIResText.Alignment.Centered)).Draw();
+            new UIResText("Setup Van Drives", new Point(center, 100), 2.5f, Color.FromArgb(255, 199, 168, 87), GTA.Font.Pricedown, UIResText.Alignment.Centered).Draw();
             Scaleform scaleform = new Scaleform(0);
             scaleform.Render2D();
         }
@@ -386,7 +386,7 @@ namespace PacificStanderdHeist {
             SizeF res = UIMenu.GetScreenResolutionMantainRatio();
             int center = Convert.ToInt32(res.Width / 2f);
             new Sprite("mpentry", "mp_modenotselected_gradient", new Point(0, 10), new Size(Convert.ToInt32(res.Width), 350), 0f, Color.FromArgb(200, 255, 255, 255)).Draw();
-            ((UIText)new UIResText("Setup Signal", new Point(center, 100), 2.5f, Color.FromArgb(255, 199, 168, 87), GTA.Font.Pricedown, UIResText.Alignment.Centered)).Draw();
+            new UIResText("Setup Signal", new Point(center, 100), 2.5f, Color.FromArgb(255, 199, 168, 87), GTA.Font.Pricedown, UIResText.Alignment.Centered).Draw();
             Scaleform scaleform = new Scaleform(0);
             scaleform.Render2D();
         }
