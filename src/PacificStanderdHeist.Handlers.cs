@@ -393,15 +393,8 @@ namespace PacificStanderdHeist
                 // The "WantedMusicDisabled" flag is set back to false, and the
                 // "GTA_ONLINE_STOP_SCORE" event is sent so mission music doesn't carry on after
                 // exit.
-                Function.Call((Hash)0xB9EFD5C25018725A, new InputArgument[]
-                {
-                "WantedMusicDisabled",
-                false
-                });
-                Function.Call((Hash)0x706D57B0F50DA710, new InputArgument[]
-                {
-                "GTA_ONLINE_STOP_SCORE"
-                });
+                Function.Call((Hash)0xB9EFD5C25018725A, "WantedMusicDisabled", false);
+                Function.Call((Hash)0x706D57B0F50DA710, "GTA_ONLINE_STOP_SCORE");
             }
         }
         /// <summary>
@@ -421,22 +414,12 @@ namespace PacificStanderdHeist
             DrawHackScaleform = false;
 
             Function.Call((Hash)0x61BB1D9B3A95D802, 1);
-            Function.Call((Hash)0x71A78003C8E71424, new InputArgument[]
-        {
-            "HACK",
-            3
-        });
-            hackingScaleform = Function.Call<int>((Hash)0xBD06C611BB9048C2, new InputArgument[]
-            {
-        "Hacking_PC"
-            });
+            Function.Call((Hash)0x71A78003C8E71424, "HACK", 3);
+            hackingScaleform = Function.Call<int>((Hash)0xBD06C611BB9048C2, "Hacking_PC");
 
             // This blocks the script, in 10 ms steps, until the scaleform is loaded. There is no
             // timeout, so if loading never finishes, the script stays here.
-            while (!Function.Call<bool>((Hash)0x85F01B8D5B90570E, new InputArgument[]
-            {
-                hackingScaleform
-            }))
+            while (!Function.Call<bool>((Hash)0x85F01B8D5B90570E, hackingScaleform))
             {
                 Script.Wait(10);
             }
@@ -545,38 +528,20 @@ namespace PacificStanderdHeist
         /// instance.
         /// </summary>
         public static void DisplayHelpText(string text)
-   {
-      Function.Call((Hash)0x8509B634FBE7DA11, new InputArgument[]{
-"STRING"
-      });
-      Function.Call((Hash)0x6C188BE134E074AA, new InputArgument[]{
-text
-      });
-      Function.Call((Hash)0x238FFE5C7B0498A6, new InputArgument[]{
-0,
-0,
-1,
--1
-      });
-   }
+        {
+            Function.Call((Hash)0x8509B634FBE7DA11, "STRING");
+            Function.Call((Hash)0x6C188BE134E074AA, text);
+            Function.Call((Hash)0x238FFE5C7B0498A6, 0, 0, 1, -1);
+        }
         /// <summary>
         /// The instance version makes the same three calls with the same arguments as
         /// DisplayHelpText.
         /// </summary>
         private void DisplayHelpTextThisFrame(string text)
         {
-            Function.Call((Hash)0x8509B634FBE7DA11, new InputArgument[]{
-"STRING"
-            });
-            Function.Call((Hash)0x6C188BE134E074AA, new InputArgument[]{
-text
-            });
-            Function.Call((Hash)0x238FFE5C7B0498A6, new InputArgument[]{
-0,
-0,
-1,
--1
-            });
+            Function.Call((Hash)0x8509B634FBE7DA11, "STRING");
+            Function.Call((Hash)0x6C188BE134E074AA, text);
+            Function.Call((Hash)0x238FFE5C7B0498A6, 0, 0, 1, -1);
         }
     }
 }
