@@ -322,80 +322,75 @@ namespace PacificStanderdHeist
         /// </summary>
         private void OnShutdown(object sender, EventArgs e)
         {
-            // This is always true, so the cleanup block always runs.
-            bool cleanUp = true;
-            if (cleanUp)
+            if (Michael != null)
             {
-                if (Michael != null)
-                {
-                    Michael.Delete();
-                }
-                if (Franklin != null)
-                {
-                    Franklin.Delete();
-                }
-                if (Trevor != null)
-                {
-                    Trevor.Delete();
-                }
-                if (Avi != null)
-                {
-                    // Each blip is removed before its entity is deleted.
-                    Avi.CurrentBlip.Remove();
-                    Avi.Delete();
-                }
-                if (ConvoyTruck != null)
-                {
-                    ConvoyTruck.CurrentBlip.Remove();
-                    ConvoyTruck.Delete();
-                }
-                if (Enemy1 != null)
-                {
-                    Enemy1.CurrentBlip.Remove();
-                    Enemy1.Delete();
-                }
-                if (Enemy2 != null)
-                {
-                    Enemy2.CurrentBlip.Remove();
-                    Enemy2.Delete();
-                }
-                if (_thermiteProp != null)
-                {
-                    _thermiteProp.Delete();
-                }
-                // Michael, Franklin and Trevor are already handled above. This second pass also
-                // removes their blips.
-                if (Michael != null)
-                {
-                    Michael.CurrentBlip.Remove();
-                    Michael.Delete();
-                }
-                if (Franklin != null)
-                {
-                    Franklin.CurrentBlip.Remove();
-                    Franklin.Delete();
-                }
-                if (Trevor != null)
-                {
-                    Trevor.CurrentBlip.Remove();
-                    Trevor.Delete();
-                }
-                if (Trolly != null)
-                {
-                    Trolly.CurrentBlip.Remove();
-                    Trolly.Delete();
-                }
-                // The player's tasks are cleared, and a null rendering camera hands the view back
-                // to the gameplay camera.
-                Game.Player.Character.Task.ClearAll();
-                World.RenderingCamera = null;
-                missionBlip.Remove();
-                // The "WantedMusicDisabled" flag is set back to false, and the
-                // "GTA_ONLINE_STOP_SCORE" event is sent so mission music doesn't carry on after
-                // exit.
-                Function.Call((Hash)0xB9EFD5C25018725A, "WantedMusicDisabled", false);
-                Function.Call((Hash)0x706D57B0F50DA710, "GTA_ONLINE_STOP_SCORE");
+                Michael.Delete();
             }
+            if (Franklin != null)
+            {
+                Franklin.Delete();
+            }
+            if (Trevor != null)
+            {
+                Trevor.Delete();
+            }
+            if (Avi != null)
+            {
+                // Each blip is removed before its entity is deleted.
+                Avi.CurrentBlip.Remove();
+                Avi.Delete();
+            }
+            if (ConvoyTruck != null)
+            {
+                ConvoyTruck.CurrentBlip.Remove();
+                ConvoyTruck.Delete();
+            }
+            if (Enemy1 != null)
+            {
+                Enemy1.CurrentBlip.Remove();
+                Enemy1.Delete();
+            }
+            if (Enemy2 != null)
+            {
+                Enemy2.CurrentBlip.Remove();
+                Enemy2.Delete();
+            }
+            if (_thermiteProp != null)
+            {
+                _thermiteProp.Delete();
+            }
+            // Michael, Franklin and Trevor are already handled above. This second pass also
+            // removes their blips.
+            if (Michael != null)
+            {
+                Michael.CurrentBlip.Remove();
+                Michael.Delete();
+            }
+            if (Franklin != null)
+            {
+                Franklin.CurrentBlip.Remove();
+                Franklin.Delete();
+            }
+            if (Trevor != null)
+            {
+                Trevor.CurrentBlip.Remove();
+                Trevor.Delete();
+            }
+            if (Trolly != null)
+            {
+                Trolly.CurrentBlip.Remove();
+                Trolly.Delete();
+            }
+            // The player's tasks are cleared, and a null rendering camera hands the view back
+            // to the gameplay camera.
+            Game.Player.Character.Task.ClearAll();
+            World.RenderingCamera = null;
+            missionBlip.Remove();
+            // The "WantedMusicDisabled" flag is set back to false, and the
+            // "GTA_ONLINE_STOP_SCORE" event is sent so mission music doesn't carry on after
+            // exit.
+            Function.Call((Hash)0xB9EFD5C25018725A, "WantedMusicDisabled", false);
+            Function.Call((Hash)0x706D57B0F50DA710, "GTA_ONLINE_STOP_SCORE");
         }
         /// <summary>
         /// playBoth is stored for later use by the minigame. This method blocks the script until
